@@ -356,7 +356,6 @@ namespace FolderMerger16
 									if (!File.Exists(text6)){continue;}
 									try {
 										if (this.isRad(1)){
-											if (this.isRad(4) || this.isRad(5)){
 												string directoryName3 = Path.GetDirectoryName(text6);
 												text = Path.GetDirectoryName(text2);
 												if (!Directory.Exists(text)){
@@ -381,7 +380,6 @@ namespace FolderMerger16
 														this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + directoryName3.ToLower() + "-> " + text.ToLower());
 													}
 												}
-											}
 										}
 										if (!this.isRad(5) && !this.isRad(4) || (this.isRad(5) && !this.isRad(4)))	{this.FileCopyExt(text6, text2);}
 										else if (!this.isRad(5) && this.isRad(4) || (this.isRad(5) && this.isRad(4))){
