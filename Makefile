@@ -8,7 +8,7 @@ build:
 test:
 	xbuild /nologo /v:minimal tests/FolderMerger16.Tests/FolderMerger16.Tests.csproj
 	mkdir -p $(REGISTRY)
-	MONO_IOMAP=all xvfb-run -a nunit-console -domain=None -nologo -noresult tests/FolderMerger16.Tests/bin/Debug/FolderMerger16.Tests.dll
+	MONO_IOMAP=all timeout 900 xvfb-run -a nunit-console -domain=None -nologo -noresult tests/FolderMerger16.Tests/bin/Debug/FolderMerger16.Tests.dll
 
 run: build
 	mkdir -p $(REGISTRY)
