@@ -286,13 +286,13 @@ namespace FolderMerger16
 							if (this.extInc.Length > 0 && this.extExc.Length <= 0){
                                 num5 += Enumerable.Count(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$")));
                             }
-						}
 						if (this.extInc.Length <= 0 && this.extExc.Length > 0){
                             num5 += Enumerable.Count(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$")));
                         }
 						if (this.extInc.Length > 0 && this.extExc.Length > 0){
                             num5 += Enumerable.Count(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$")).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$")));
                         }
+						}
 					}
 					catch (Exception ex){
 						this.errCount++;
@@ -315,12 +315,12 @@ namespace FolderMerger16
 								if (this.extInc.Length > 0 && this.extExc.Length <= 0){
                                     enumerable = Directory.EnumerateFiles(text4, "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$"));
                                 }
-                            }
 							if (this.extInc.Length <= 0 && this.extExc.Length > 0){
                                 enumerable = Directory.EnumerateFiles(text4, "*.*", SearchOption.AllDirectories).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$"));
                             }
 							if (this.extInc.Length > 0 && this.extExc.Length > 0){
                                 enumerable = Directory.EnumerateFiles(text4, "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$")).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$"));
+                            }
                             }
 						}
 						catch (Exception ex){

@@ -354,16 +354,17 @@ namespace FolderMerger16.Tests
 			Assert.IsFalse(Directory.Exists(this.At("d/o")));
 		}
 
-		[TestCase("jpg|png", new string[] { "a.jpg", "b.png" })]
-		[TestCase("*tmp", new string[] { "a.jpg", "b.png" })]
-		[TestCase("jpg | *tmp", new string[] { "a.jpg" })]
-		public void ExtensionFilterKeepsOrLeavesOutExtensions(string extensions, string[] merged)
+		[TestCase(true, "jpg|png", new string[] { "a.jpg", "b.png" })]
+		[TestCase(true, "*tmp", new string[] { "a.jpg", "b.png" })]
+		[TestCase(true, "jpg | *tmp", new string[] { "a.jpg" })]
+		[TestCase(false, "jpg | *tmp", new string[] { "a.jpg", "b.png", "c.tmp" })]
+		public void ExtensionFilterKeepsOrLeavesOutExtensions(bool filter, string extensions, string[] merged)
 		{
 			this.Make("s/a.jpg");
 			this.Make("s/b.png");
 			this.Make("s/c.tmp");
 			this.Sources("s");
-			this.Set("rad5", true);
+			this.Set("rad5", filter);
 			this.Set("ed_extensions", extensions);
 			this.Merge();
 			CollectionAssert.AreEqual(merged, this.Merged());
