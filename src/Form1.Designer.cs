@@ -58,7 +58,7 @@ namespace FolderMerger16
 			this.extInc = "";
 			this.extExc = "";
 			ed_extensions.Text=ed_extensions.Text.Replace("/", "").Replace("\\", "").Replace(":", "").Replace("<", "").Replace(">", "").Replace("\"", "").Replace("?", "");
-			foreach (string text in Regex.Replace(ed_extensions.Text, @"\s+", "").Split(new char[] { '|' }))
+			foreach (string text in Regex.Replace(ed_extensions.Text, @"\s+", "").ToLower().Split(new char[] { '|' }))
 			{
 				if (text.Length > 0)
 				{
@@ -188,7 +188,7 @@ namespace FolderMerger16
 					}
 					try
 					{
-						if (this.getDestDir().Substring(0, this.getListBoxElement(i).Length) == this.getListBoxElement(i))
+						if ((this.getDestDir() + Path.DirectorySeparatorChar).StartsWith(this.getListBoxElement(i).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal))
 						{
 							flag = false;
 							this.errCount++;
@@ -1051,7 +1051,7 @@ namespace FolderMerger16
                 } catch (Exception) {}
                 this.isLoading = 0;
                 this.proj = "";
-                this.projUpdateTitle();
+                this.Invoke(new MethodInvoker(this.projUpdateTitle));
                 MessageBox.Show("Could not load corrupt project file.", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 		}
@@ -1163,7 +1163,7 @@ namespace FolderMerger16
 		{
 			foreach (string text in Directory.EnumerateDirectories(this.sfbd.SelectedPath))
 			{
-				if (this.lst_sourcefolders.FindStringExact(text) == -1)	{this.SourceFoldersAdd(text);}
+				if ((int)this.Invoke(new Func<int>(() => this.lst_sourcefolders.FindStringExact(text))) == -1)	{this.SourceFoldersAdd(text);}
 			}
 		}
 

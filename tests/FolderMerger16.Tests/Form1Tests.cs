@@ -358,6 +358,7 @@ namespace FolderMerger16.Tests
 		[TestCase(true, "*tmp", new string[] { "a.jpg", "b.png" })]
 		[TestCase(true, "jpg | *tmp", new string[] { "a.jpg" })]
 		[TestCase(false, "jpg | *tmp", new string[] { "a.jpg", "b.png", "c.tmp" })]
+		[TestCase(true, "JPG | *TMP", new string[] { "a.jpg" })]
 		public void ExtensionFilterKeepsOrLeavesOutExtensions(bool filter, string extensions, string[] merged)
 		{
 			this.Make("s/a.jpg");
@@ -386,6 +387,16 @@ namespace FolderMerger16.Tests
 			CollectionAssert.AreEqual(new string[] { string.Format(error, this.tmp) }, this.Errors());
 			Assert.AreEqual("1", this.Get<Label>("txt_errors").Text);
 			Assert.AreEqual(1, Directory.GetFiles(this.tmp, "*", SearchOption.AllDirectories).Length);
+		}
+
+		[Test]
+		public void ADestinationBesideASourceWhoseNameItStartsWithIsNoDeadlock()
+		{
+			this.Make("s/f.txt");
+			this.Sources("s");
+			this.Merge("s2");
+			CollectionAssert.IsEmpty(this.Errors());
+			Assert.IsTrue(File.Exists(this.At("s2/f.txt")));
 		}
 
 		[Test]
