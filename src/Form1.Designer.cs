@@ -113,7 +113,7 @@ namespace FolderMerger16
 				if (this.lst_sourcefolders.Items.Count > 0){
 					this.isMerging = true;
 					this.mergeEnables();
-					this.backgroundWorker1.RunWorkerAsync();
+					this.bw_merge.RunWorkerAsync();
 					return;
 				}
 				this.errCount++;
@@ -128,7 +128,7 @@ namespace FolderMerger16
 			this.FWin();
 		}
 
-		private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+		private void bw_merge_DoWork(object sender, DoWorkEventArgs e)
 		{
 			int level = -2;
 			if (Int32.TryParse(ed_level.Text, out level) == false)
@@ -148,7 +148,7 @@ namespace FolderMerger16
             } catch (Exception) {}
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-us");
 			this.mergeFolders(e, level);
-			if (this.backgroundWorker1.CancellationPending)
+			if (this.bw_merge.CancellationPending)
 			{
                 try {
                     this.Invoke(new MethodInvoker(() =>
@@ -174,7 +174,7 @@ namespace FolderMerger16
 			int num3 = this.getListBoxSize() - 1;
 			for (int i = 0; i <= num3; i++)
 			{
-				if (!this.backgroundWorker1.CancellationPending)
+				if (!this.bw_merge.CancellationPending)
 				{
 					this.lastOpText = "{" + (i + 1).ToString() + "}";
 					this.changeLabel(this.lastOpText);
@@ -227,7 +227,7 @@ namespace FolderMerger16
 					{
 						text3 = this.getListBoxElement(j);
 						IEnumerable<string> enumerable = null;
-						if (!this.backgroundWorker1.CancellationPending)
+						if (!this.bw_merge.CancellationPending)
 						{
 							try{enumerable = Directory.EnumerateDirectories(text3, "*.*", SearchOption.AllDirectories);}
 							catch (Exception ex){
@@ -239,7 +239,7 @@ namespace FolderMerger16
 								foreach (string text5 in enumerable)
 								{
 									this.onlyfolders = 1;
-									if (!this.backgroundWorker1.CancellationPending){
+									if (!this.bw_merge.CancellationPending){
 										if (level < 0){
 											if (level == -1)	{text = this.getDestDir() + Form1.CutRight(text5, text5.ToString().Length - Path.GetDirectoryName(text3).Length);}
 											else if (level == -2)	{text = this.getDestDir() + Form1.CutRight(text5, text5.ToString().Length - text3.Length);}
@@ -300,7 +300,7 @@ namespace FolderMerger16
 					}
 				}
 				if (num5 == 0)	{num5 = 1;}
-				if (!this.backgroundWorker1.CancellationPending && num5 == 0)	{num5 = 1;}
+				if (!this.bw_merge.CancellationPending && num5 == 0)	{num5 = 1;}
 				this.lastOpText=num4.ToString() + "/" + num5.ToString() + " (" + (100.0 / ((double)num5 * 1.0) * (double)num4).ToString("0.00", CultureInfo.InvariantCulture) + "%)";
 				this.changeLabel(this.lastOpText);
 				this.changeWinTitle((100.0 / ((double)num5 * 1.0) * (double)num4).ToString("0.00", CultureInfo.InvariantCulture) + "%");
@@ -308,7 +308,7 @@ namespace FolderMerger16
 				for (int l = 0; l <= num7; l++){
 					text4 = this.getListBoxElement(l);
 					IEnumerable<string> enumerable = null;
-					if (!this.backgroundWorker1.CancellationPending){
+					if (!this.bw_merge.CancellationPending){
 						try {
 							if (!this.isRad(4) && !this.isRad(5) || (!this.isRad(5) && this.isRad(4)))	{enumerable = Directory.EnumerateFiles(text4, "*.*", SearchOption.AllDirectories);}
 							else if (this.isRad(5) && !this.isRad(4) || (this.isRad(5) && this.isRad(4))){
@@ -331,7 +331,7 @@ namespace FolderMerger16
 						try{
 							foreach (string text6 in enumerable){
 								this.onlyfolders = 0;
-								if (!this.backgroundWorker1.CancellationPending){
+								if (!this.bw_merge.CancellationPending){
                                     if (this.isRad(1)){
 										if (level >= 0){
 											string text7 = this.countLevels(level, text6, text4);
@@ -395,7 +395,7 @@ namespace FolderMerger16
 										this.errCount++;
 										this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + text6.ToLower() + "-> " + text2.ToLower());
 									}
-									if (!this.backgroundWorker1.CancellationPending && num5 == 0)	{num5 = 1;}
+									if (!this.bw_merge.CancellationPending && num5 == 0)	{num5 = 1;}
 									this.lastOpText=num4.ToString() + "/" + num5.ToString() + " (" + (100.0 / ((double)num5 * 1.0) * (double)num4).ToString("0.00", CultureInfo.InvariantCulture) + "%)";
 									this.changeLabel(this.lastOpText);
 									this.changeWinTitle((100.0 / ((double)num5 * 1.0) * (double)num4).ToString("0.00", CultureInfo.InvariantCulture) + "%");
@@ -751,7 +751,7 @@ namespace FolderMerger16
             return result;
 		}
 
-		private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		private void bw_merge_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			if (!e.Cancelled && e.Error == null && this.errCount != 0)	{this.changeLabelError(this.errCount.ToString());}
 			this.projUpdateTitle();
@@ -765,7 +765,7 @@ namespace FolderMerger16
 		{
 			this.bt_mergecancel.Enabled = false;
 			this.bt_mergecancel.Text = "Cancelling..";
-			this.backgroundWorker1.CancelAsync();
+			this.bw_merge.CancelAsync();
 		}
 
 		private void projUpdateTitle()
@@ -1420,7 +1420,7 @@ namespace FolderMerger16
 			this.bt_merge = new Button();
 			this.ed_dest = new TextBox();
 			this.txt_progress = new Label();
-			this.backgroundWorker1 = new BackgroundWorker();
+			this.bw_merge = new BackgroundWorker();
 			this.rad1 = new RadioButton();
 			this.rad2 = new RadioButton();
 			this.txt_predest = new Label();
@@ -1524,9 +1524,9 @@ namespace FolderMerger16
 			this.txt_progress.TabIndex = 2;
 			this.txt_progress.Text = "/";
 
-			this.backgroundWorker1.WorkerSupportsCancellation = true;
-			this.backgroundWorker1.DoWork += new DoWorkEventHandler(this.backgroundWorker1_DoWork);
-			this.backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
+			this.bw_merge.WorkerSupportsCancellation = true;
+			this.bw_merge.DoWork += new DoWorkEventHandler(this.bw_merge_DoWork);
+			this.bw_merge.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.bw_merge_RunWorkerCompleted);
 
 			this.rad1.AutoSize = true;
 			this.rad1.Location = new Point(17, 23);
@@ -2198,7 +2198,7 @@ namespace FolderMerger16
 		private Button bt_merge;
 		private TextBox ed_dest;
 		private Label txt_progress;
-		private BackgroundWorker backgroundWorker1;
+		private BackgroundWorker bw_merge;
 		private RadioButton rad1;
 		private RadioButton rad2;
 		private Label txt_predest;
