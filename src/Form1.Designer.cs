@@ -1444,8 +1444,8 @@ namespace FolderMerger16
 			this.ed_filename = new TextBox();
 			this.bt_removesourceselected = new Button();
 			this.bt_clearsourcelist = new Button();
-			this.txt__ = new Label();
-			this.txt_ = new Label();
+			this.txt_presourcefolders = new Label();
+			this.txt_presourceparentfolder = new Label();
 			this.bt_sourceparentfolder = new Button();
 			this.bt_destbrowse = new Button();
 			this.toolTip1 = new ToolTip(this.components);
@@ -1484,9 +1484,9 @@ namespace FolderMerger16
 			this.grp_copymove = new GroupBox();
 			this.rad100 = new RadioButton();
 			this.rad99 = new RadioButton();
-			this.txt___ = new Label();
-			this.txt____ = new Label();
-			this.txt_____ = new Label();
+			this.txt_preprogress = new Label();
+			this.txt_prefilesmerged = new Label();
+			this.txt_preerrors = new Label();
 			this.bwDragDrop = new BackgroundWorker();
 			this.grp_merge.SuspendLayout();
 			this.grp_replace.SuspendLayout();
@@ -1743,19 +1743,19 @@ namespace FolderMerger16
 			this.bt_clearsourcelist.UseVisualStyleBackColor = true;
 			this.bt_clearsourcelist.Click += new EventHandler(this.bt_clearsourcelist_Click);
 
-			this.txt__.AutoSize = true;
-			this.txt__.Location = new Point(9, 86);
-			this.txt__.Name = "txt__";
-			this.txt__.Size = new Size(243, 13);
-			this.txt__.TabIndex = 14;
-			this.txt__.Text = "Source folders: (their contents will be operated on)";
+			this.txt_presourcefolders.AutoSize = true;
+			this.txt_presourcefolders.Location = new Point(9, 86);
+			this.txt_presourcefolders.Name = "txt_presourcefolders";
+			this.txt_presourcefolders.Size = new Size(243, 13);
+			this.txt_presourcefolders.TabIndex = 14;
+			this.txt_presourcefolders.Text = "Source folders: (their contents will be operated on)";
 
-			this.txt_.AutoSize = true;
-			this.txt_.Location = new Point(9, 26);
-			this.txt_.Name = "txt_";
-			this.txt_.Size = new Size(293, 13);
-			this.txt_.TabIndex = 15;
-			this.txt_.Text = "Add source folder(s): (their first-level subfolders will be added)";
+			this.txt_presourceparentfolder.AutoSize = true;
+			this.txt_presourceparentfolder.Location = new Point(9, 26);
+			this.txt_presourceparentfolder.Name = "txt_presourceparentfolder";
+			this.txt_presourceparentfolder.Size = new Size(293, 13);
+			this.txt_presourceparentfolder.TabIndex = 15;
+			this.txt_presourceparentfolder.Text = "Add source folder(s): (their first-level subfolders will be added)";
 
 			this.bt_sourceparentfolder.Image = (Image)resources.GetObject("bt_sourceparentfolder.Image");
 			this.bt_sourceparentfolder.ImageAlign = ContentAlignment.MiddleRight;
@@ -1909,8 +1909,8 @@ namespace FolderMerger16
 			this.grp_src.Controls.Add(this.lst_sourcefolders);
 			this.grp_src.Controls.Add(this.bt_open_selected);
 			this.grp_src.Controls.Add(this.bt_sourceparentfolder);
-			this.grp_src.Controls.Add(this.txt__);
-			this.grp_src.Controls.Add(this.txt_);
+			this.grp_src.Controls.Add(this.txt_presourcefolders);
+			this.grp_src.Controls.Add(this.txt_presourceparentfolder);
 			this.grp_src.Controls.Add(this.bt_source_selectall);
 			this.grp_src.Controls.Add(this.bt_source_selectnone);
 			this.grp_src.Controls.Add(this.bt_removesourceselected);
@@ -2104,26 +2104,26 @@ namespace FolderMerger16
 			this.rad99.Text = "Copy";
 			this.rad99.UseVisualStyleBackColor = true;
 
-			this.txt___.AutoSize = true;
-			this.txt___.Location = new Point(353, 502);
-			this.txt___.Name = "txt___";
-			this.txt___.Size = new Size(56, 13);
-			this.txt___.TabIndex = 47;
-			this.txt___.Text = "Operation:";
+			this.txt_preprogress.AutoSize = true;
+			this.txt_preprogress.Location = new Point(353, 502);
+			this.txt_preprogress.Name = "txt_preprogress";
+			this.txt_preprogress.Size = new Size(56, 13);
+			this.txt_preprogress.TabIndex = 47;
+			this.txt_preprogress.Text = "Operation:";
 
-			this.txt____.AutoSize = true;
-			this.txt____.Location = new Point(353, 571);
-			this.txt____.Name = "txt____";
-			this.txt____.Size = new Size(46, 13);
-			this.txt____.TabIndex = 48;
-			this.txt____.Text = "Merged:";
+			this.txt_prefilesmerged.AutoSize = true;
+			this.txt_prefilesmerged.Location = new Point(353, 571);
+			this.txt_prefilesmerged.Name = "txt_prefilesmerged";
+			this.txt_prefilesmerged.Size = new Size(46, 13);
+			this.txt_prefilesmerged.TabIndex = 48;
+			this.txt_prefilesmerged.Text = "Merged:";
 
-			this.txt_____.AutoSize = true;
-			this.txt_____.Location = new Point(353, 594);
-			this.txt_____.Name = "txt_____";
-			this.txt_____.Size = new Size(50, 13);
-			this.txt_____.TabIndex = 49;
-			this.txt_____.Text = "Conflicts:";
+			this.txt_preerrors.AutoSize = true;
+			this.txt_preerrors.Location = new Point(353, 594);
+			this.txt_preerrors.Name = "txt_preerrors";
+			this.txt_preerrors.Size = new Size(50, 13);
+			this.txt_preerrors.TabIndex = 49;
+			this.txt_preerrors.Text = "Conflicts:";
 
 			this.bwDragDrop.WorkerReportsProgress = true;
 			this.bwDragDrop.WorkerSupportsCancellation = true;
@@ -2135,9 +2135,9 @@ namespace FolderMerger16
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.BackColor = SystemColors.Window;
 			this.ClientSize = new Size(875, 705);
-			this.Controls.Add(this.txt_____);
-			this.Controls.Add(this.txt____);
-			this.Controls.Add(this.txt___);
+			this.Controls.Add(this.txt_preerrors);
+			this.Controls.Add(this.txt_prefilesmerged);
+			this.Controls.Add(this.txt_preprogress);
 			this.Controls.Add(this.grp_copymove);
 			this.Controls.Add(this.bt_help);
 			this.Controls.Add(this.bt_showdest2);
@@ -2213,8 +2213,8 @@ namespace FolderMerger16
 		private TextBox ed_filename;
 		private Button bt_removesourceselected;
 		private Button bt_clearsourcelist;
-		private Label txt__;
-		private Label txt_;
+		private Label txt_presourcefolders;
+		private Label txt_presourceparentfolder;
 		private Button bt_sourceparentfolder;
 		private Button bt_destbrowse;
 		private ToolTip toolTip1;
@@ -2260,9 +2260,9 @@ namespace FolderMerger16
 		private RadioButton rad99;
 		private Label txt_replnewerolder;
 		private ComboBox dd_newerolder;
-		private Label txt___;
-		private Label txt____;
-		private Label txt_____;
+		private Label txt_preprogress;
+		private Label txt_prefilesmerged;
+		private Label txt_preerrors;
 		private BackgroundWorker bwDragDrop;
 		private TextBox ed_level;
 		private Button bt_help_level;

@@ -155,9 +155,9 @@ namespace FolderMerger16
 				txt_filesmerged.Enabled = true;
 				txt_src_.Enabled = true;
 				txt_dest_.Enabled = true;
-				txt___.Enabled = true;
-				txt____.Enabled = true;
-				txt_____.Enabled = true;
+				txt_preprogress.Enabled = true;
+				txt_prefilesmerged.Enabled = true;
+				txt_preerrors.Enabled = true;
 				txt_errors.Enabled = true;
 				lst_errors.Enabled = true;
 				ed_src.Enabled = true;
