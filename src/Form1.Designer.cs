@@ -58,12 +58,12 @@ namespace FolderMerger16
 			this.extInc = "";
 			this.extExc = "";
 			ed_extensions.Text=ed_extensions.Text.Replace("/", "").Replace("\\", "").Replace(":", "").Replace("<", "").Replace(">", "").Replace("\"", "").Replace("?", "");
-			foreach (string text in Regex.Replace(ed_extensions.Text, @"\s+", "").ToLower().Split(new char[] { '|' }))
+			foreach (string extension in Regex.Replace(ed_extensions.Text, @"\s+", "").ToLower().Split(new char[] { '|' }))
 			{
-				if (text.Length > 0)
+				if (extension.Length > 0)
 				{
-					if (text.Substring(0, 1) == "*" && text.Length > 1)	{this.extExc = this.extExc + text.Substring(1) + "|";}
-					if (text.Substring(0, 1) != "*"){this.extInc = this.extInc + text + "|";}
+					if (extension.Substring(0, 1) == "*" && extension.Length > 1)	{this.extExc = this.extExc + extension.Substring(1) + "|";}
+					if (extension.Substring(0, 1) != "*"){this.extInc = this.extInc + extension + "|";}
 				}
 			}
 			if (this.extInc.Length > 0)	{this.extInc = this.extInc.Remove(this.extInc.Length - 1);}
@@ -72,16 +72,16 @@ namespace FolderMerger16
 
 		private string countLevels(int level, string source, string source_dir)
 		{
-			string text = Form1.CutRight(source, source.ToString().Length - Path.GetDirectoryName(source_dir).Length - 1).Replace("/", "\\");
-			string text2 = "";
-			int num = 0;
+			string relativePath = Form1.CutRight(source, source.ToString().Length - Path.GetDirectoryName(source_dir).Length - 1).Replace("/", "\\");
+			string levelFolders = "";
+			int index = 0;
 			for (int i = 0; i < level; i++)
 			{
-				num = text.IndexOf("\\", num + 1);
-				if (num == -1){break;}
-				text2 = text.Substring(0, num) + "\\";
+				index = relativePath.IndexOf("\\", index + 1);
+				if (index == -1){break;}
+				levelFolders = relativePath.Substring(0, index) + "\\";
 			}
-			return text2;
+			return levelFolders;
 		}
 
 		private void bt_merge_Click(object sender, EventArgs e)
@@ -170,9 +170,9 @@ namespace FolderMerger16
 
 		private void mergeFolders(DoWorkEventArgs e, int level)
 		{
-			bool flag = true;
-			int num3 = this.getListBoxSize() - 1;
-			for (int i = 0; i <= num3; i++)
+			bool sourcesValid = true;
+			int lastIndex = this.getListBoxSize() - 1;
+			for (int i = 0; i <= lastIndex; i++)
 			{
 				if (!this.bw_merge.CancellationPending)
 				{
@@ -180,7 +180,7 @@ namespace FolderMerger16
 					this.changeLabel(this.lastOpText);
 					if (!Directory.Exists(this.getListBoxElement(i)))
 					{
-						flag = false;
+						sourcesValid = false;
 						this.errCount++;
 						this.addError("Source folder does not exist: " + this.getListBoxElement(i).ToLower());
 						this.changeLabelError(this.errCount.ToString());
@@ -190,7 +190,7 @@ namespace FolderMerger16
 					{
 						if ((this.getDestDir() + Path.DirectorySeparatorChar).StartsWith(this.getListBoxElement(i).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.Ordinal))
 						{
-							flag = false;
+							sourcesValid = false;
 							this.errCount++;
 							this.addError("Deadlock found: " + this.getListBoxElement(i).ToLower());
 							this.changeLabelError(this.errCount.ToString());
@@ -209,49 +209,49 @@ namespace FolderMerger16
 					return;
 				}
 			}
-			if (flag)
+			if (sourcesValid)
 			{
 				this.clearErrors();
-				string text = "";
-				string text2 = "";
-				int num4 = 1;
+				string destFolder = "";
+				string destFile = "";
+				int fileNumber = 1;
 				this.curfolder = 0;
-				int num5 = 1;
+				int fileCount = 1;
 				this.onlyfolders = 0;
 				this.totalfiles = 0;
-				string text3 = "";
-				string text4 = "";
+				string structureSource = "";
+				string sourceFolder = "";
 				if (this.isRad(1) && !this.isRad(4) && !this.isRad(5))
 				{
 					for (int j = 0; j <= this.getListBoxSize() - 1; j++)
 					{
-						text3 = this.getListBoxElement(j);
-						IEnumerable<string> enumerable = null;
+						structureSource = this.getListBoxElement(j);
+						IEnumerable<string> subfolders = null;
 						if (!this.bw_merge.CancellationPending)
 						{
-							try{enumerable = Directory.EnumerateDirectories(text3, "*.*", SearchOption.AllDirectories);}
+							try{subfolders = Directory.EnumerateDirectories(structureSource, "*.*", SearchOption.AllDirectories);}
 							catch (Exception ex){
 								this.errCount++;
-								this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + text3.ToLower());
+								this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + structureSource.ToLower());
 								continue;
 							}
 							try{
-								foreach (string text5 in enumerable)
+								foreach (string subfolder in subfolders)
 								{
 									this.onlyfolders = 1;
 									if (!this.bw_merge.CancellationPending){
 										if (level < 0){
-											if (level == -1)	{text = this.getDestDir() + Form1.CutRight(text5, text5.ToString().Length - Path.GetDirectoryName(text3).Length);}
-											else if (level == -2)	{text = this.getDestDir() + Form1.CutRight(text5, text5.ToString().Length - text3.Length);}
+											if (level == -1)	{destFolder = this.getDestDir() + Form1.CutRight(subfolder, subfolder.ToString().Length - Path.GetDirectoryName(structureSource).Length);}
+											else if (level == -2)	{destFolder = this.getDestDir() + Form1.CutRight(subfolder, subfolder.ToString().Length - structureSource.Length);}
 										}
-										if (!Directory.Exists(text) && level < 0){
+										if (!Directory.Exists(destFolder) && level < 0){
 											try{
-												Directory.CreateDirectory(text);
-												File.SetAttributes(text, File.GetAttributes(text5));
+												Directory.CreateDirectory(destFolder);
+												File.SetAttributes(destFolder, File.GetAttributes(subfolder));
 											}
 											catch (Exception ex){
 												this.errCount++;
-												this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + text5.ToLower() + "-> " + text.ToLower());
+												this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + subfolder.ToLower() + "-> " + destFolder.ToLower());
 											}
 										}
 										this.lastOpText="[" + this.curfolder.ToString() + "]";
@@ -268,7 +268,7 @@ namespace FolderMerger16
 							}
 							catch (Exception ex){
 								this.errCount++;
-								this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + text3.ToLower());
+								this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + structureSource.ToLower());
 							}
 						}
 						else{
@@ -277,20 +277,20 @@ namespace FolderMerger16
 						}
                     }
 				}
-				num5 = 0;
+				fileCount = 0;
 				int num6 = this.getListBoxSize() - 1;
 				for (int k = 0; k <= num6; k++){
 					try {
-						if (!this.isRad(4) && !this.isRad(5) || (!this.isRad(5) && this.isRad(4)))	{num5 += Enumerable.Count<string>(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories));}
+						if (!this.isRad(4) && !this.isRad(5) || (!this.isRad(5) && this.isRad(4)))	{fileCount += Enumerable.Count<string>(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories));}
 						else if (this.isRad(5) && !this.isRad(4) || (this.isRad(5) && this.isRad(4))){
 							if (this.extInc.Length > 0 && this.extExc.Length <= 0){
-                                num5 += Enumerable.Count(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$")));
+                                fileCount += Enumerable.Count(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$")));
                             }
 						if (this.extInc.Length <= 0 && this.extExc.Length > 0){
-                            num5 += Enumerable.Count(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$")));
+                            fileCount += Enumerable.Count(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$")));
                         }
 						if (this.extInc.Length > 0 && this.extExc.Length > 0){
-                            num5 += Enumerable.Count(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$")).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$")));
+                            fileCount += Enumerable.Count(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$")).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$")));
                         }
 						}
 					}
@@ -299,109 +299,109 @@ namespace FolderMerger16
 						this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + this.getListBoxElement(k).ToLower());
 					}
 				}
-				if (num5 == 0)	{num5 = 1;}
-				if (!this.bw_merge.CancellationPending && num5 == 0)	{num5 = 1;}
-				this.lastOpText=num4.ToString() + "/" + num5.ToString() + " (" + (100.0 / ((double)num5 * 1.0) * (double)num4).ToString("0.00", CultureInfo.InvariantCulture) + "%)";
+				if (fileCount == 0)	{fileCount = 1;}
+				if (!this.bw_merge.CancellationPending && fileCount == 0)	{fileCount = 1;}
+				this.lastOpText=fileNumber.ToString() + "/" + fileCount.ToString() + " (" + (100.0 / ((double)fileCount * 1.0) * (double)fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%)";
 				this.changeLabel(this.lastOpText);
-				this.changeWinTitle((100.0 / ((double)num5 * 1.0) * (double)num4).ToString("0.00", CultureInfo.InvariantCulture) + "%");
+				this.changeWinTitle((100.0 / ((double)fileCount * 1.0) * (double)fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%");
 				int num7 = this.getListBoxSize() - 1;
 				for (int l = 0; l <= num7; l++){
-					text4 = this.getListBoxElement(l);
-					IEnumerable<string> enumerable = null;
+					sourceFolder = this.getListBoxElement(l);
+					IEnumerable<string> sourceFiles = null;
 					if (!this.bw_merge.CancellationPending){
 						try {
-							if (!this.isRad(4) && !this.isRad(5) || (!this.isRad(5) && this.isRad(4)))	{enumerable = Directory.EnumerateFiles(text4, "*.*", SearchOption.AllDirectories);}
+							if (!this.isRad(4) && !this.isRad(5) || (!this.isRad(5) && this.isRad(4)))	{sourceFiles = Directory.EnumerateFiles(sourceFolder, "*.*", SearchOption.AllDirectories);}
 							else if (this.isRad(5) && !this.isRad(4) || (this.isRad(5) && this.isRad(4))){
 								if (this.extInc.Length > 0 && this.extExc.Length <= 0){
-                                    enumerable = Directory.EnumerateFiles(text4, "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$"));
+                                    sourceFiles = Directory.EnumerateFiles(sourceFolder, "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$"));
                                 }
 							if (this.extInc.Length <= 0 && this.extExc.Length > 0){
-                                enumerable = Directory.EnumerateFiles(text4, "*.*", SearchOption.AllDirectories).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$"));
+                                sourceFiles = Directory.EnumerateFiles(sourceFolder, "*.*", SearchOption.AllDirectories).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$"));
                             }
 							if (this.extInc.Length > 0 && this.extExc.Length > 0){
-                                enumerable = Directory.EnumerateFiles(text4, "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$")).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$"));
+                                sourceFiles = Directory.EnumerateFiles(sourceFolder, "*.*", SearchOption.AllDirectories).Where(file => Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extInc + ")$")).Where(file => !Regex.IsMatch(file.ToLower(), @"^.+\.(" + this.extExc + ")$"));
                             }
                             }
 						}
 						catch (Exception ex){
 							this.errCount++;
-							this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + text4.ToLower());
+							this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + sourceFolder.ToLower());
 							continue;
 						}
 						try{
-							foreach (string text6 in enumerable){
+							foreach (string sourceFile in sourceFiles){
 								this.onlyfolders = 0;
 								if (!this.bw_merge.CancellationPending){
                                     if (this.isRad(1)){
 										if (level >= 0){
-											string text7 = this.countLevels(level, text6, text4);
-											text2 = this.getDestDir() + "\\" + text7 + Path.GetFileName(text6);
-											string directoryName = Path.GetDirectoryName(text2);
-											string directoryName2 = Path.GetDirectoryName(text6);
-											if (!Directory.Exists(directoryName)){
+											string levelFolders = this.countLevels(level, sourceFile, sourceFolder);
+											destFile = this.getDestDir() + "\\" + levelFolders + Path.GetFileName(sourceFile);
+											string destDirectory = Path.GetDirectoryName(destFile);
+											string sourceDirectory = Path.GetDirectoryName(sourceFile);
+											if (!Directory.Exists(destDirectory)){
 												try{
-													Directory.CreateDirectory(directoryName);
-													File.SetAttributes(directoryName, File.GetAttributes(directoryName2));
+													Directory.CreateDirectory(destDirectory);
+													File.SetAttributes(destDirectory, File.GetAttributes(sourceDirectory));
 												}
 												catch (Exception ex){
 													this.errCount++;
-													this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + directoryName2.ToLower() + "-> " + directoryName.ToLower());
+													this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + sourceDirectory.ToLower() + "-> " + destDirectory.ToLower());
 												}
 											}
 										}
-										else if (level == -1)	{text2 = this.getDestDir() + Form1.CutRight(text6, text6.ToString().Length - Path.GetDirectoryName(text4).Length);}
-										else if (level == -2)	{text2 = this.getDestDir() + Form1.CutRight(text6, text6.ToString().Length - text4.Length);}
+										else if (level == -1)	{destFile = this.getDestDir() + Form1.CutRight(sourceFile, sourceFile.ToString().Length - Path.GetDirectoryName(sourceFolder).Length);}
+										else if (level == -2)	{destFile = this.getDestDir() + Form1.CutRight(sourceFile, sourceFile.ToString().Length - sourceFolder.Length);}
 									}
-									else if (this.isRad(2))	{text2 = this.getDestDir() + "\\" + Path.GetFileName(text6);}
-									if (!File.Exists(text6)){continue;}
+									else if (this.isRad(2))	{destFile = this.getDestDir() + "\\" + Path.GetFileName(sourceFile);}
+									if (!File.Exists(sourceFile)){continue;}
 									try {
 										if (this.isRad(1)){
-												string directoryName3 = Path.GetDirectoryName(text6);
-												text = Path.GetDirectoryName(text2);
-												if (!Directory.Exists(text)){
+												string sourceDirectory = Path.GetDirectoryName(sourceFile);
+												destFolder = Path.GetDirectoryName(destFile);
+												if (!Directory.Exists(destFolder)){
 													try {
                                                         bool createDirFlag = false;
 														if (!this.isRad(5) && this.isRad(4) || (this.isRad(5) && this.isRad(4))){
-															FileInfo fileInfo = new FileInfo(text6);
-                                                            string filter = fileInfo.Name.Substring(0, fileInfo.Name.Length - fileInfo.Extension.Length);
-                                                            bool tmp = false;
-                                                            if (this.isRad(3))   {tmp = LikeOperator.LikeString(filter, this.getFilterName(), CompareMethod.Binary);}
-                                                            else      {tmp = LikeOperator.LikeString(filter, this.getFilterName(), CompareMethod.Text);}
-                                                            if (tmp)   {createDirFlag = true;}
+															FileInfo fileInfo = new FileInfo(sourceFile);
+                                                            string nameWithoutExtension = fileInfo.Name.Substring(0, fileInfo.Name.Length - fileInfo.Extension.Length);
+                                                            bool matches = false;
+                                                            if (this.isRad(3))   {matches = LikeOperator.LikeString(nameWithoutExtension, this.getFilterName(), CompareMethod.Binary);}
+                                                            else      {matches = LikeOperator.LikeString(nameWithoutExtension, this.getFilterName(), CompareMethod.Text);}
+                                                            if (matches)   {createDirFlag = true;}
                                                         }
                                                         if (!this.isRad(5) && !this.isRad(4) || (this.isRad(5) && !this.isRad(4)))	{createDirFlag = true;}
                                                         if (createDirFlag)	{
-                                                            Directory.CreateDirectory(text);
-												            File.SetAttributes(text, File.GetAttributes(directoryName3));
+                                                            Directory.CreateDirectory(destFolder);
+												            File.SetAttributes(destFolder, File.GetAttributes(sourceDirectory));
                                                         }
 													}
 													catch (Exception ex){
 														this.errCount++;
-														this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + directoryName3.ToLower() + "-> " + text.ToLower());
+														this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + sourceDirectory.ToLower() + "-> " + destFolder.ToLower());
 													}
 												}
 										}
-										if (!this.isRad(5) && !this.isRad(4) || (this.isRad(5) && !this.isRad(4)))	{this.FileCopyExt(text6, text2);}
+										if (!this.isRad(5) && !this.isRad(4) || (this.isRad(5) && !this.isRad(4)))	{this.FileCopyExt(sourceFile, destFile);}
 										else if (!this.isRad(5) && this.isRad(4) || (this.isRad(5) && this.isRad(4))){
-											FileInfo fileInfo = new FileInfo(text6);
-											string filter = fileInfo.Name.Substring(0, fileInfo.Name.Length - fileInfo.Extension.Length);
-											bool tmp = false;
-											if (this.isRad(3))	{tmp = LikeOperator.LikeString(filter, this.getFilterName(), CompareMethod.Binary);}
-											else	{tmp = LikeOperator.LikeString(filter, this.getFilterName(), CompareMethod.Text);}
-											if (tmp)	{this.FileCopyExt(text6, text2);}
+											FileInfo fileInfo = new FileInfo(sourceFile);
+											string nameWithoutExtension = fileInfo.Name.Substring(0, fileInfo.Name.Length - fileInfo.Extension.Length);
+											bool matches = false;
+											if (this.isRad(3))	{matches = LikeOperator.LikeString(nameWithoutExtension, this.getFilterName(), CompareMethod.Binary);}
+											else	{matches = LikeOperator.LikeString(nameWithoutExtension, this.getFilterName(), CompareMethod.Text);}
+											if (matches)	{this.FileCopyExt(sourceFile, destFile);}
 										}
                                     }
 									catch (Exception ex){
 										this.errCount++;
-										this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + text6.ToLower() + "-> " + text2.ToLower());
+										this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + sourceFile.ToLower() + "-> " + destFile.ToLower());
 									}
-									if (!this.bw_merge.CancellationPending && num5 == 0)	{num5 = 1;}
-									this.lastOpText=num4.ToString() + "/" + num5.ToString() + " (" + (100.0 / ((double)num5 * 1.0) * (double)num4).ToString("0.00", CultureInfo.InvariantCulture) + "%)";
+									if (!this.bw_merge.CancellationPending && fileCount == 0)	{fileCount = 1;}
+									this.lastOpText=fileNumber.ToString() + "/" + fileCount.ToString() + " (" + (100.0 / ((double)fileCount * 1.0) * (double)fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%)";
 									this.changeLabel(this.lastOpText);
-									this.changeWinTitle((100.0 / ((double)num5 * 1.0) * (double)num4).ToString("0.00", CultureInfo.InvariantCulture) + "%");
+									this.changeWinTitle((100.0 / ((double)fileCount * 1.0) * (double)fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%");
 									this.changeLabelMerged(this.totalfiles.ToString());
 									this.changeLabelError(this.errCount.ToString());
-									num4++;
+									fileNumber++;
 								}
 								else {
 									e.Cancel = true;
@@ -411,7 +411,7 @@ namespace FolderMerger16
 						}
 						catch (Exception ex){
 							this.errCount++;
-							this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + text4.ToLower());
+							this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + sourceFolder.ToLower());
 						}
 					}
 					else{
@@ -465,11 +465,11 @@ namespace FolderMerger16
 				}
 			}
 			else if(this.isRad(7)){
-				int num = 0;
+				int destWasMissing = 0;
 				FileAttributes srcAttributes = FileAttributes.Normal;
 				this.changeLabelSrc(src.ToLower());
 				this.changeLabelDest(dest.ToLower());
-				if (!File.Exists(dest))	{num = 1; srcAttributes = File.GetAttributes(src);}
+				if (!File.Exists(dest))	{destWasMissing = 1; srcAttributes = File.GetAttributes(src);}
 				if (this.isRad(99) && !File.Exists(dest)){
 					File.Copy(src, dest, false);
 					this.totalfiles++;
@@ -478,43 +478,43 @@ namespace FolderMerger16
 					File.Move(src, dest);
 					this.totalfiles++;
 				}
-				if (num == 1){File.SetAttributes(dest, srcAttributes);}
+				if (destWasMissing == 1){File.SetAttributes(dest, srcAttributes);}
 			}
 			else if (this.isRad(8)){
-				string text = dest;
-				int num2 = 1;
-				while (File.Exists(text)){
-					num2++;
+				string renamedDest = dest;
+				int copyNumber = 1;
+				while (File.Exists(renamedDest)){
+					copyNumber++;
 					FileInfo fileInfo = new FileInfo(dest);
-					text = fileInfo.DirectoryName + "\\" + fileInfo.Name.Substring(0, fileInfo.Name.Length - fileInfo.Extension.Length) + " (" + num2.ToString() + ")" + fileInfo.Extension;
+					renamedDest = fileInfo.DirectoryName + "\\" + fileInfo.Name.Substring(0, fileInfo.Name.Length - fileInfo.Extension.Length) + " (" + copyNumber.ToString() + ")" + fileInfo.Extension;
 				}
 				this.changeLabelSrc(src.ToLower());
-				this.changeLabelDest(text.ToLower());
+				this.changeLabelDest(renamedDest.ToLower());
 				if (this.isRad(99)){
-					File.Copy(src, text);
-					File.SetAttributes(text, File.GetAttributes(src));
+					File.Copy(src, renamedDest);
+					File.SetAttributes(renamedDest, File.GetAttributes(src));
 					this.totalfiles++;
 					return;
 				}
 				if (this.isRad(100)){
-					FileAttributes attributes2 = File.GetAttributes(src);
-					File.Move(src, text);
-					File.SetAttributes(text, attributes2);
+					FileAttributes attributes = File.GetAttributes(src);
+					File.Move(src, renamedDest);
+					File.SetAttributes(renamedDest, attributes);
 					this.totalfiles++;
 					return;
 				}
 			}
 			else{
 				if (this.isRad(9)){
-					DateTime dateTime = File.GetLastWriteTime(src);
-					DateTime dateTime2 = File.GetLastWriteTime(dest);
-					int num3 = 0;
-					bool flag = false;
-					if (this.isRad(999))	{num3 = 1;}
-					if (!File.Exists(dest))	{flag = true;}
-					if (num3 == 0 && dateTime > dateTime2)	{flag = true;}
-					if (num3 == 1 && dateTime < dateTime2)	{flag = true;}
-					if (flag){
+					DateTime srcTime = File.GetLastWriteTime(src);
+					DateTime destTime = File.GetLastWriteTime(dest);
+					int replaceIfOlder = 0;
+					bool replace = false;
+					if (this.isRad(999))	{replaceIfOlder = 1;}
+					if (!File.Exists(dest))	{replace = true;}
+					if (replaceIfOlder == 0 && srcTime > destTime)	{replace = true;}
+					if (replaceIfOlder == 1 && srcTime < destTime)	{replace = true;}
+					if (replace){
 						this.changeLabelSrc(src.ToLower());
 						this.changeLabelDest(dest.ToLower());
 						if (File.Exists(dest)){
@@ -528,9 +528,9 @@ namespace FolderMerger16
 							return;
 						}
 						if (this.isRad(100)){
-							FileAttributes attributes3 = File.GetAttributes(src);
+							FileAttributes attributes = File.GetAttributes(src);
 							File.Move(src, dest);
-							File.SetAttributes(dest, attributes3);
+							File.SetAttributes(dest, attributes);
 							this.totalfiles++;
 						}
 					}
@@ -1161,9 +1161,9 @@ namespace FolderMerger16
 
 		private void bw_sourcefolders_DoWork(object sender, DoWorkEventArgs e)
 		{
-			foreach (string text in Directory.EnumerateDirectories(this.sfbd.SelectedPath))
+			foreach (string folder in Directory.EnumerateDirectories(this.sfbd.SelectedPath))
 			{
-				if ((int)this.Invoke(new Func<int>(() => this.lst_sourcefolders.FindStringExact(text))) == -1)	{this.SourceFoldersAdd(text);}
+				if ((int)this.Invoke(new Func<int>(() => this.lst_sourcefolders.FindStringExact(folder))) == -1)	{this.SourceFoldersAdd(folder);}
 			}
 		}
 
@@ -1332,15 +1332,15 @@ namespace FolderMerger16
 		private void bwDragDrop_DoWork(object sender, DoWorkEventArgs e)
 		{
 			int i = 0;
-			foreach (string text in this.DragDropFiles)
+			foreach (string path in this.DragDropFiles)
 			{
 				int num = i;
 				i = num + 1;
                 try {
                     this.Invoke(new MethodInvoker(() =>
                     {
-                        if (this.lst_sourcefolders.FindStringExact(text) == -1 && Directory.Exists(text)){
-                            this.lst_sourcefolders.Items.Add(text);
+                        if (this.lst_sourcefolders.FindStringExact(path) == -1 && Directory.Exists(path)){
+                            this.lst_sourcefolders.Items.Add(path);
                             if (i % 100 == 0){
                                 bt_sourceparentfolder.Text = "Adding.. (" + i + ")";
                             }

@@ -57,8 +57,8 @@ namespace FolderMerger16
 		private bool IsWinVistaOrHigher()
 		{
 			// A major version of 6 or higher on the NT platform means Vista or later.
-			OperatingSystem oSVersion = Environment.OSVersion;
-			return oSVersion.Platform == PlatformID.Win32NT && oSVersion.Version.Major >= 6;
+			OperatingSystem operatingSystem = Environment.OSVersion;
+			return operatingSystem.Platform == PlatformID.Win32NT && operatingSystem.Version.Major >= 6;
 		}
 
 		private void assocFileExt()
