@@ -72,7 +72,7 @@ namespace FolderMerger16
 
 		private string countLevels(int level, string source, string source_dir)
 		{
-			string relativePath = Form1.CutRight(source, source.ToString().Length - Path.GetDirectoryName(source_dir).Length - 1).Replace("/", "\\");
+			string relativePath = Form1.CutRight(source, source.Length - Path.GetDirectoryName(source_dir).Length - 1).Replace("/", "\\");
 			string levelFolders = "";
 			int index = 0;
 			for (int i = 0; i < level; i++)
@@ -241,8 +241,8 @@ namespace FolderMerger16
 									this.onlyfolders = 1;
 									if (!this.bw_merge.CancellationPending){
 										if (level < 0){
-											if (level == -1)	{destFolder = this.getDestDir() + Form1.CutRight(subfolder, subfolder.ToString().Length - Path.GetDirectoryName(structureSource).Length);}
-											else if (level == -2)	{destFolder = this.getDestDir() + Form1.CutRight(subfolder, subfolder.ToString().Length - structureSource.Length);}
+											if (level == -1)	{destFolder = this.getDestDir() + Form1.CutRight(subfolder, subfolder.Length - Path.GetDirectoryName(structureSource).Length);}
+											else if (level == -2)	{destFolder = this.getDestDir() + Form1.CutRight(subfolder, subfolder.Length - structureSource.Length);}
 										}
 										if (!Directory.Exists(destFolder) && level < 0){
 											try{
@@ -278,8 +278,7 @@ namespace FolderMerger16
                     }
 				}
 				fileCount = 0;
-				int num6 = this.getListBoxSize() - 1;
-				for (int k = 0; k <= num6; k++){
+				for (int k = 0; k <= this.getListBoxSize() - 1; k++){
 					try {
 						if (!this.isRad(4) && !this.isRad(5) || (!this.isRad(5) && this.isRad(4)))	{fileCount += Enumerable.Count<string>(Directory.EnumerateFiles(this.getListBoxElement(k), "*.*", SearchOption.AllDirectories));}
 						else if (this.isRad(5) && !this.isRad(4) || (this.isRad(5) && this.isRad(4))){
@@ -300,12 +299,10 @@ namespace FolderMerger16
 					}
 				}
 				if (fileCount == 0)	{fileCount = 1;}
-				if (!this.bw_merge.CancellationPending && fileCount == 0)	{fileCount = 1;}
-				this.lastOpText=fileNumber.ToString() + "/" + fileCount.ToString() + " (" + (100.0 / ((double)fileCount * 1.0) * (double)fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%)";
+				this.lastOpText=fileNumber.ToString() + "/" + fileCount.ToString() + " (" + (100.0 / fileCount * fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%)";
 				this.changeLabel(this.lastOpText);
-				this.changeWinTitle((100.0 / ((double)fileCount * 1.0) * (double)fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%");
-				int num7 = this.getListBoxSize() - 1;
-				for (int l = 0; l <= num7; l++){
+				this.changeWinTitle((100.0 / fileCount * fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%");
+				for (int l = 0; l <= this.getListBoxSize() - 1; l++){
 					sourceFolder = this.getListBoxElement(l);
 					IEnumerable<string> sourceFiles = null;
 					if (!this.bw_merge.CancellationPending){
@@ -349,8 +346,8 @@ namespace FolderMerger16
 												}
 											}
 										}
-										else if (level == -1)	{destFile = this.getDestDir() + Form1.CutRight(sourceFile, sourceFile.ToString().Length - Path.GetDirectoryName(sourceFolder).Length);}
-										else if (level == -2)	{destFile = this.getDestDir() + Form1.CutRight(sourceFile, sourceFile.ToString().Length - sourceFolder.Length);}
+										else if (level == -1)	{destFile = this.getDestDir() + Form1.CutRight(sourceFile, sourceFile.Length - Path.GetDirectoryName(sourceFolder).Length);}
+										else if (level == -2)	{destFile = this.getDestDir() + Form1.CutRight(sourceFile, sourceFile.Length - sourceFolder.Length);}
 									}
 									else if (this.isRad(2))	{destFile = this.getDestDir() + "\\" + Path.GetFileName(sourceFile);}
 									if (!File.Exists(sourceFile)){continue;}
@@ -396,9 +393,9 @@ namespace FolderMerger16
 										this.addError(ex.Message.Substring(0, ex.Message.Length - 1) + ": " + sourceFile.ToLower() + "-> " + destFile.ToLower());
 									}
 									if (!this.bw_merge.CancellationPending && fileCount == 0)	{fileCount = 1;}
-									this.lastOpText=fileNumber.ToString() + "/" + fileCount.ToString() + " (" + (100.0 / ((double)fileCount * 1.0) * (double)fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%)";
+									this.lastOpText=fileNumber.ToString() + "/" + fileCount.ToString() + " (" + (100.0 / fileCount * fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%)";
 									this.changeLabel(this.lastOpText);
-									this.changeWinTitle((100.0 / ((double)fileCount * 1.0) * (double)fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%");
+									this.changeWinTitle((100.0 / fileCount * fileNumber).ToString("0.00", CultureInfo.InvariantCulture) + "%");
 									this.changeLabelMerged(this.totalfiles.ToString());
 									this.changeLabelError(this.errCount.ToString());
 									fileNumber++;
@@ -931,8 +928,8 @@ namespace FolderMerger16
                     if (i == 10)	{text = rad9.Checked.ToString();}
                     if (i == 11)	{text = chk_showdestonend.Checked.ToString();}
                     if (i == 12)	{text = chk_autostart.Checked.ToString();}
-                    if (i == 13)	{text = ed_filename.Text;if (text.Length > 0){text=text;} else {text="/";}}
-                    if (i == 14)	{text = ed_extensions.Text;if (text.Length > 0){text=text;} else {text="/";}}
+                    if (i == 13)	{text = ed_filename.Text;if (text.Length <= 0){text="/";}}
+                    if (i == 14)	{text = ed_extensions.Text;if (text.Length <= 0){text="/";}}
                     if (i == 15)	{text = chk_autominimize.Checked.ToString();}
                     if (i == 16)	{text = rad99.Checked.ToString();}
                     if (i == 17)	{text = rad100.Checked.ToString();}
@@ -1190,7 +1187,6 @@ namespace FolderMerger16
 
 		private void bt_removesourceselected_Click(object sender, EventArgs e)
 		{
-			this.src_remSelItems = new ListBox.SelectedObjectCollection(this.lst_sourcefolders);
 			this.src_remSelItems = this.lst_sourcefolders.SelectedItems;
 			if (this.lst_sourcefolders.SelectedIndex != -1){
 				this.bt_removesourceselected.Text = "Removing..";
@@ -1334,8 +1330,7 @@ namespace FolderMerger16
 			int i = 0;
 			foreach (string path in this.DragDropFiles)
 			{
-				int num = i;
-				i = num + 1;
+				i++;
                 try {
                     this.Invoke(new MethodInvoker(() =>
                     {
@@ -1374,10 +1369,9 @@ namespace FolderMerger16
 				}
 				else{
 					if (MessageBox.Show("Are you sure you want open " + this.lst_sourcefolders.SelectedItems.Count + " folders?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.Yes){
-						ListBox.SelectedObjectCollection selectedObjectCollection = new ListBox.SelectedObjectCollection(this.lst_sourcefolders);
-						selectedObjectCollection = this.lst_sourcefolders.SelectedItems;
-						for (int i = 0; i < selectedObjectCollection.Count; i++){
-							if (Directory.Exists(lst_sourcefolders.GetItemText(selectedObjectCollection[i])))	{Process.Start(this.lst_sourcefolders.GetItemText(selectedObjectCollection[i]));}
+						ListBox.SelectedObjectCollection selectedItems = this.lst_sourcefolders.SelectedItems;
+						for (int i = 0; i < selectedItems.Count; i++){
+							if (Directory.Exists(lst_sourcefolders.GetItemText(selectedItems[i])))	{Process.Start(this.lst_sourcefolders.GetItemText(selectedItems[i]));}
 						}
 					}
 				}

@@ -48,7 +48,7 @@ namespace FolderMerger16
 		public Form1()
 		{
 			this.InitializeComponent();
-			this.wintitle = this.Text.ToString();
+			this.wintitle = this.Text;
 			this.help.Opacity = 0.0;
 			this.help.Visible = false;
 			this.assocFileExt();
@@ -116,9 +116,9 @@ namespace FolderMerger16
 
 		private void srcEnable()
 		{
-			foreach (object obj in Controls)
+			foreach (Control control in Controls)
 			{
-				((Control)obj).Enabled = true;
+				control.Enabled = true;
 			}
 			// Cancel is only meaningful during a merge, so it stays off after enabling everything
 			// else.
@@ -132,9 +132,9 @@ namespace FolderMerger16
 
 		private void srcDisable()
 		{
-			foreach (object obj in Controls)
+			foreach (Control control in Controls)
 			{
-				((Control)obj).Enabled = false;
+				control.Enabled = false;
 			}
 			lst_sourcefolders.BeginUpdate();
 		}
@@ -145,9 +145,9 @@ namespace FolderMerger16
 			// views, Cancel and Help.
 			if (isMerging)
 			{
-				foreach (object obj in Controls)
+				foreach (Control control in Controls)
 				{
-					((Control)obj).Enabled = false;
+					control.Enabled = false;
 				}
 				bt_merge.Enabled = false;
 				bt_mergecancel.Enabled = true;
@@ -168,9 +168,9 @@ namespace FolderMerger16
 				bt_help.Enabled = true;
 				return;
 			}
-			foreach (object obj2 in Controls)
+			foreach (Control control in Controls)
 			{
-				((Control)obj2).Enabled = true;
+				control.Enabled = true;
 			}
 			bt_merge.Enabled = true;
 			bt_mergecancel.Enabled = false;
