@@ -171,8 +171,7 @@ namespace FolderMerger16
 		private void mergeFolders(DoWorkEventArgs e, int level)
 		{
 			bool sourcesValid = true;
-			int lastIndex = this.getListBoxSize() - 1;
-			for (int i = 0; i <= lastIndex; i++)
+			for (int i = 0; i <= this.getListBoxSize() - 1; i++)
 			{
 				if (!this.bw_merge.CancellationPending)
 				{
